@@ -13,7 +13,6 @@ public class Game
     readonly List<GameObject> objects = new List<GameObject>();
     readonly Dictionary<GameObject, Action> clicks = new Dictionary<GameObject, Action>();
     AudioSource music;
-    bool level;
     public bool quit;
 
     public Game(TextWriter output)
@@ -41,7 +40,6 @@ public class Game
     {
         objects.Clear();
         clicks.Clear();
-        level = scene.StartsWith("scene");
         if (scene == "main")
         {
             mainScript menu = Make("menu").AddComponent<mainScript>();
@@ -78,13 +76,13 @@ public class Game
         Send("Start");
     }
 
-    void Send(string message, object value = null)
+    void Send(string message)
     {
         foreach (GameObject gameObject in objects.ToArray())
         {
             if (gameObject.activeSelf)
             {
-                gameObject.SendMessage(message, value);
+                gameObject.SendMessage(message);
             }
         }
     }
@@ -155,8 +153,9 @@ public class Game
         {
             shown.Add(gameObject == music.gameObject ? (music.isPlaying ? "music(playing)" : "music(paused)") : gameObject.name);
         }
-        string status = SceneManager.GetActiveScene().name + ": " + string.Join(" ", shown);
-        if (level)
+        string scene = SceneManager.GetActiveScene().name;
+        string status = scene + ": " + string.Join(" ", shown);
+        if (scene.StartsWith("scene"))
         {
             status += string.Format(CultureInfo.InvariantCulture, " gravity ({0}, {1})", Physics2D.gravity.x, Physics2D.gravity.y);
         }

@@ -94,7 +94,6 @@ namespace UnityEngine
     {
         public float x;
         public float y;
-        public float z;
     }
 
     public enum KeyCode
