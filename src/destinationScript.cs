@@ -16,7 +16,7 @@ public class destinationScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         //fixa o app na tela. Nao deixa desligar por inatividade.
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 	
 	// Update is called once per frame
