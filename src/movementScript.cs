@@ -11,10 +11,6 @@ public class movementScript : MonoBehaviour {
     void FixedUpdate()
     {
         // Scaled by 10, an upright device with acceleration.y ≈ -1 gives gravity (0, -10).
-        float ax = 10 * Input.acceleration.x; //geral
-        float ay = 10 * Input.acceleration.y; //geral 
-
-        Vector2 gravity = new Vector2(ax, ay);
-        Physics2D.gravity = gravity;
+        Physics2D.gravity = new Vector2(10 * Input.acceleration.x, 10 * Input.acceleration.y);
     }
 }
